@@ -182,9 +182,46 @@ namespace GIIEPADLib
             this.m_ConnectionPointContainer = ((IConnectionPointContainer)(container));
         }
         
+        /// <summary>
+        /// Unadvises every sink still in the list and releases the connection point, under the
+        /// same lock as add and remove; what Unadvise or the release throws is swallowed.
+        /// </summary>
+        private void Cleanup()
+        {
+            System.Threading.Monitor.Enter(this);
+            try
+            {
+                try
+                {
+                    if ((this.m_aEventSinkHelpers != null))
+                    {
+                        foreach (_DGIIEPadEvents_SinkHelper sinkHelper in this.m_aEventSinkHelpers)
+                        {
+                            this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                        }
+                        Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                    }
+                }
+                catch (System.Exception)
+                {
+                }
+                this.m_ConnectionPoint = null;
+                this.m_aEventSinkHelpers = null;
+            }
+            finally
+            {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+
+        ~_DGIIEPadEvents_EventProvider()
+        {
+            this.Cleanup();
+        }
+
         public void Dispose()
         {
-            this.Finalize();
+            this.Cleanup();
             System.GC.SuppressFinalize(this);
         }
     }
@@ -300,6 +337,29 @@ namespace GIIEPADLib
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)]
         public virtual extern string EnumSerialNumberHistory(short iDevNum);
+
+        public virtual extern event _DGIIEPadEvents_PadDataEventHandler PadData;
+    }
+
+    /// <summary>
+    /// Coclass interface of the control: the dispatch interface joined with its events.
+    /// </summary>
+    [System.Runtime.InteropServices.ComImportAttribute()]
+    [System.Runtime.InteropServices.GuidAttribute("514F0648-839E-4941-91E3-A3B8137DD019")]
+    [System.Runtime.InteropServices.CoClassAttribute(typeof(GIIEPadClass))]
+    public interface GIIEPad : _DGIIEPad, _DGIIEPadEvents_Event
+    {
+    }
+
+    /// <summary>
+    /// Event interface of the control; the runtime serves it through _DGIIEPadEvents_EventProvider.
+    /// </summary>
+    [ComEventInterface(typeof(_DGIIEPadEvents), typeof(_DGIIEPadEvents_EventProvider))]
+    [TypeLibType(TypeLibTypeFlags.FHidden)]
+    [ComVisible(false)]
+    public interface _DGIIEPadEvents_Event
+    {
+        event _DGIIEPadEvents_PadDataEventHandler PadData;
     }
 
     /// <summary>
