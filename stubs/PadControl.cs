@@ -34,6 +34,14 @@ namespace Stubs
             return Providers().Find(p => text.StartsWith(p.Id, StringComparison.Ordinal));
         }
 
+        /// <summary>
+        /// The open provider as the hardware file lists it now; null once it is unplugged.
+        /// </summary>
+        private Pad OpenPad()
+        {
+            return provider == null ? null : Find(provider.Id);
+        }
+
         public void CloseConnection()
         {
             if (pen != null)
@@ -45,7 +53,7 @@ namespace Stubs
         public bool OpenConnection(short iDevNum)
         {
             CloseConnection();
-            Pad pad = provider == null ? null : Find(provider.Id);
+            Pad pad = OpenPad();
             if (pad == null || iDevNum < 0 || iDevNum >= pad.Devices)
                 return false;
             connection = pad;
@@ -108,7 +116,7 @@ namespace Stubs
 
         public short GetNumDevices()
         {
-            Pad pad = provider == null ? null : Find(provider.Id);
+            Pad pad = OpenPad();
             return (short)(pad == null ? 0 : pad.Devices);
         }
 
