@@ -423,6 +423,7 @@ namespace GenericEPadDemo
 				    //---remember the coordinates for next time
 				    g_lastX = lngX;
 				    g_lastY = lngY;
+				    myPen.Dispose();
 				}
 
 				/// <summary>
@@ -477,7 +478,7 @@ namespace GenericEPadDemo
 								// Stored on pen-up samples too. The first-touch flag keeps them
 								// from being used as a stroke start.
 								g_lastY = lngY;
-
+								myPen.Dispose();
 
 				}
 
@@ -589,9 +590,7 @@ namespace GenericEPadDemo
 												    {
 												        try
 												        {
-												            // Always opens device 0; the selected index only has
-												            // to be other than -1.
-												            vis.Open(0);
+												            vis.Open(device);
 												            // Ranges are read after a successful open. The
 												            // stroke scaling divides by max minus min.
 												            g_xMin = vis.SignatureDataRange.XRange.Min;  //MIN_X
