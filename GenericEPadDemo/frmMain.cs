@@ -459,14 +459,14 @@ namespace GenericEPadDemo
 												if (g_fFirstTouch)
 												{
 																//---draw a signature line
-																g_PicGraphics.DrawLine(myPen, (System.Single) lngX, lngY, lngX, lngY);
+																g_PicGraphics.DrawLine(myPen, lngX, lngY, lngX, lngY);
 																//---to True the flag
 																g_fFirstTouch = false;
 												}
 												else
 												{
 																//---start connecting the lines to create a signature
-																g_PicGraphics.DrawLine(myPen, (System.Single) g_lastX, g_lastY, lngX, lngY);
+																g_PicGraphics.DrawLine(myPen, g_lastX, g_lastY, lngX, lngY);
 												}
 
 								}
