@@ -490,29 +490,29 @@ namespace GenericEPadDemo
 								//---Resize the picture box (only while unit is connected)
 								if (g_fConnected && g_fOpened == true)
 								{
-								    double intX;
-								    double intY;
+								    double dblX;
+								    double dblY;
 								    if (g_useVision)
 								    {
-								        intX = vis.PadInfo.SignAreaWidthInInch;
-								        intY = vis.PadInfo.signAreaHeightInInch;
+								        dblX = vis.PadInfo.SignAreaWidthInInch;
+								        dblY = vis.PadInfo.signAreaHeightInInch;
 								    }
 								    else
 								    {
 								        //---Get the physical size and Min/Max of the device
-								        intX = axGIIEPad1.ConnGetPhysicalX();
-								        intY = axGIIEPad1.ConnGetPhysicalY();
+								        dblX = axGIIEPad1.ConnGetPhysicalX();
+								        dblY = axGIIEPad1.ConnGetPhysicalY();
 								    }
 								    // Skips resizing when either dimension is zero.
-								    if (intX * intY != 0)
+								    if (dblX * dblY != 0)
 								    {
 								        //---Resize picture box
 								        picSignature.Width = (this.Width / 2);
 								        // Height follows the pad's aspect ratio with integer
-								        // division, and Convert.ToInt16 rounds, so intX counts as
+								        // division, and Convert.ToInt16 rounds, so dblX counts as
 								        // whole inches. Example: a form 600 wide gives width 300;
 								        // a 4 x 3 inch pad gives 300*3 = 900, then 900 / 4 = 225.
-								        picSignature.Height = System.Convert.ToInt16(picSignature.Width * intY) / System.Convert.ToInt16(intX);
+								        picSignature.Height = System.Convert.ToInt16(picSignature.Width * dblY) / System.Convert.ToInt16(dblX);
 
 								        //---Need a new Graphics Item
 								        g_PicGraphics.Dispose();
