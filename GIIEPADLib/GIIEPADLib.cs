@@ -64,23 +64,7 @@ namespace GIIEPADLib
             // Interface ID of the event interface whose connection point is requested. It must
             // name the interface the sink helper implements, or Advise will not be able to deliver
             // PadData calls to it.
-            System.Guid eventsGuid = new System.Guid(new byte[] {
-                    61,
-                    121,
-                    52,
-                    144,
-                    24,
-                    52,
-                    198,
-                    66,
-                    181,
-                    106,
-                    145,
-                    30,
-                    33,
-                    181,
-                    208,
-                    87});
+            System.Guid eventsGuid = typeof(_DGIIEPadEvents).GUID;
             this.m_ConnectionPointContainer.FindConnectionPoint(ref eventsGuid, out connectionPoint);
             this.m_ConnectionPoint = connectionPoint;
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
