@@ -41,27 +41,21 @@ namespace AxGIIEPADLib
         {
             if (ocx == null)
                 throw new InvalidActiveXStateException("OpenConnection", ActiveXInvokeKind.MethodInvoke);
-            bool r;
-            r = ocx.OpenConnection(iDevNum);
-            return r;
+            return ocx.OpenConnection(iDevNum);
         }
 
         public virtual Int16 GetNumProviders()
         {
             if (ocx == null)
                 throw new InvalidActiveXStateException("GetNumProviders", ActiveXInvokeKind.MethodInvoke);
-            Int16 r;
-            r = ocx.GetNumProviders();
-            return r;
+            return ocx.GetNumProviders();
         }
 
         public virtual string GetProviderClassID(Int16 iIndex)
         {
             if (ocx == null)
                 throw new InvalidActiveXStateException("GetProviderClassID", ActiveXInvokeKind.MethodInvoke);
-            string r;
-            r = ocx.GetProviderClassID(iIndex);
-            return r;
+            return ocx.GetProviderClassID(iIndex);
         }
 
         /// <summary>
@@ -72,9 +66,7 @@ namespace AxGIIEPADLib
         {
             if (ocx == null)
                 throw new InvalidActiveXStateException("GetProviderDescription", ActiveXInvokeKind.MethodInvoke);
-            string r;
-            r = ocx.GetProviderDescription(ref pClassID);
-            return r;
+            return ocx.GetProviderDescription(ref pClassID);
         }
 
         public virtual void SetProviderDescription(ref string pClassID, ref string pDescription)
@@ -88,9 +80,7 @@ namespace AxGIIEPADLib
         {
             if (ocx == null)
                 throw new InvalidActiveXStateException("OpenProvider", ActiveXInvokeKind.MethodInvoke);
-            bool r;
-            r = ocx.OpenProvider(ref pClassID);
-            return r;
+            return ocx.OpenProvider(ref pClassID);
         }
 
         public virtual void CloseProvider()
@@ -103,36 +93,28 @@ namespace AxGIIEPADLib
         public virtual Int32 SetDebugParam(ref string pKey, ref string pValue) {
             if (ocx == null)
                 throw new InvalidActiveXStateException("SetDebugParam", ActiveXInvokeKind.MethodInvoke);
-            Int32 r;
-            r = ocx.SetDebugParam(ref pKey, ref pValue);
-            return r;
+            return ocx.SetDebugParam(ref pKey, ref pValue);
         }
 
         public virtual string GetDebugParam(ref string pKey)
         {
             if (ocx == null)
                 throw new InvalidActiveXStateException("GetDebugParam", ActiveXInvokeKind.MethodInvoke);
-            string r;
-            r = ocx.GetDebugParam(ref pKey);
-            return r;
+            return ocx.GetDebugParam(ref pKey);
         }
 
         public virtual Int16 GetNumDevices()
         {
             if (ocx == null)
                 throw new InvalidActiveXStateException("GetNumDevices", ActiveXInvokeKind.MethodInvoke);
-            Int16 r;
-            r = ocx.GetNumDevices();
-            return r;
+            return ocx.GetNumDevices();
         }
 
         public virtual string ConnGetSerialNumber()
         {
             if (ocx == null)
                 throw new InvalidActiveXStateException("ConnGetSerialNumber", ActiveXInvokeKind.MethodInvoke);
-            string r;
-            r = ocx.ConnGetSerialNumber();
-            return r;
+            return ocx.ConnGetSerialNumber();
         }
 
         /// <summary>
@@ -143,93 +125,72 @@ namespace AxGIIEPADLib
         public virtual Int32 ConnGetDataRangeMinX() {
             if (ocx == null)
                 throw new InvalidActiveXStateException("ConnGetDataRangeMinX", ActiveXInvokeKind.MethodInvoke);
-            Int32 r;
-            r = ocx.ConnGetDataRangeMinX();
-            return r;
+            return ocx.ConnGetDataRangeMinX();
         }
 
         public virtual Int32 ConnGetDataRangeMinY()
         {
             if (ocx == null)
                 throw new InvalidActiveXStateException("ConnGetDataRangeMinY", ActiveXInvokeKind.MethodInvoke);
-            Int32 r;
-            r = ocx.ConnGetDataRangeMinY();
-            return r;
+            return ocx.ConnGetDataRangeMinY();
         }
 
         public virtual Int32 ConnGetDataRangeMinZ()
         {
             if (ocx == null)
                 throw new InvalidActiveXStateException("ConnGetDataRangeMinZ", ActiveXInvokeKind.MethodInvoke);
-            Int32 r;
-            r = ocx.ConnGetDataRangeMinZ();
-            return r;
+            return ocx.ConnGetDataRangeMinZ();
         }
 
         public virtual Int32 ConnGetDataRangeMaxX()
         {
             if (ocx == null)
                 throw new InvalidActiveXStateException("ConnGetDataRangeMaxX", ActiveXInvokeKind.MethodInvoke);
-            Int32 r;
-            r = ocx.ConnGetDataRangeMaxX();
-            return r;
+            return ocx.ConnGetDataRangeMaxX();
         }
 
         public virtual Int32 ConnGetDataRangeMaxY()
         {
             if (ocx == null)
                 throw new InvalidActiveXStateException("ConnGetDataRangeMaxY", ActiveXInvokeKind.MethodInvoke);
-            Int32 r;
-            r = ocx.ConnGetDataRangeMaxY();
-            return r;
+            return ocx.ConnGetDataRangeMaxY();
         }
 
         public virtual Int32 ConnGetDataRangeMaxZ() {
             if (ocx == null)
                 throw new InvalidActiveXStateException("ConnGetDataRangeMaxZ", ActiveXInvokeKind.MethodInvoke);
-            Int32 r;
-            r = ocx.ConnGetDataRangeMaxZ();
-            return r;
+            return ocx.ConnGetDataRangeMaxZ();
         }
 
         public virtual Int16 ConnGetNumButtons()
         {
             if (ocx == null)
                 throw new InvalidActiveXStateException("ConnGetNumButtons", ActiveXInvokeKind.MethodInvoke);
-            Int16 r;
-            r = ocx.ConnGetNumButtons();
-            return r;
+            return ocx.ConnGetNumButtons();
         }
 
         /// <summary>
-        /// The cast to Double only fixes the static type of the returned value; the physical width
-        /// comes straight from the control.
+        /// The physical width comes straight from the control.
         /// </summary>
         public virtual Double ConnGetPhysicalX()
         {
             if (ocx == null)
                 throw new InvalidActiveXStateException("ConnGetPhysicalX", ActiveXInvokeKind.MethodInvoke);
-            Double r;
-            r = (Double)ocx.ConnGetPhysicalX();
-            return r;
+            return ocx.ConnGetPhysicalX();
         }
 
         public virtual Double ConnGetPhysicalY()
         {
             if (ocx == null)
                 throw new InvalidActiveXStateException("ConnGetPhysicalY", ActiveXInvokeKind.MethodInvoke);
-            Double r;
-            r = (Double)ocx.ConnGetPhysicalY();
-            return r;
+            return ocx.ConnGetPhysicalY();
         }
 
         public virtual string EnumSerialNumberHistory(Int16 iDevNum)
         {
             if (ocx == null)
                 throw new InvalidActiveXStateException("EnumSerialNumberHistory", ActiveXInvokeKind.MethodInvoke);
-            string r;
-            r = ocx.EnumSerialNumberHistory(iDevNum);
-            return r;
+            return ocx.EnumSerialNumberHistory(iDevNum);
         }
 
 
